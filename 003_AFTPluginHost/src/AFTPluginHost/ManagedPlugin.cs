@@ -198,6 +198,10 @@ namespace AFTPluginHost
         {
             IAFTPlugin plugin = null;
             m_pluginDict.TryGetValue(a_pluginId, out plugin);
+            if (plugin != null)
+            {
+                plugin.SetLoginCompany(a_login, a_companyPrefix);
+            }
         }
 
         /// <summary>
@@ -212,7 +216,7 @@ namespace AFTPluginHost
 
             if (plugin != null)
             {
-                plugin.Start();
+                result = plugin.Start();
             }
 
             return result;
@@ -230,7 +234,7 @@ namespace AFTPluginHost
 
             if (plugin != null)
             {
-                plugin.Stop();
+                result = plugin.Stop();
                 plugin.Dispose();
                 m_pluginDict.Remove(a_pluginId);
             }

@@ -83,6 +83,11 @@ namespace AFTPluginInterface
         void Initialize();
 
         /// <summary>
+        /// Assigns the login and company prefix that Start uses.
+        /// </summary>
+        void SetLoginCompany(string a_login, string a_companyPrefix);
+
+        /// <summary>
         /// Starts this plugin using the previously assigned specific
         /// login and database path settings.
         /// </summary>
