@@ -133,13 +133,6 @@ namespace ddfpluscom
         }
     }
 
-    public struct Tick
-    {
-        public float m_price;
-        public uint m_size;
-        public DateTime m_timeStamp;
-    }
-
     /// <summary>
     /// Tick history handed to COM callers, read forward one tick at a time through nextTick.
     /// </summary>

@@ -118,6 +118,7 @@ namespace ddfpluscom
             // client in the process, not just this one.
             ddfplus.Connection.Username = userName;
             ddfplus.Connection.Password = password;
+            ddfplus.Connection.Server = hostName;
             ddfplus.Connection.Properties["messagetracefilter"] = "*";
             ddfplus.Connection.Properties["streamingversion"] = "3";
             // Connected and disconnected messages
