@@ -8,9 +8,10 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
 fi
 dotnet build FrontEnd.slnx -nologo -v q
 python3 stubs/ddfplus-server/server.py & servers=$!
+python3 stubs/arc-server/server.py & servers="$servers $!"
 trap 'kill $servers' EXIT
 sleep 1
-export MONO_IOMAP=all
+export MONO_IOMAP=all TZ=Asia/Tokyo
 packages=$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: //')
 cd tests/bin/Debug/net48
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" Tests.dll

@@ -87,6 +87,8 @@ namespace SeldaNex
             tabControl2.TabPages.Add(tabMessageOpeningAction);
             tabControl2.TabPages.Add(tabMessageReport);
             tabControl1.TabPages.Add(tabAlertList);
+            tabControl1.TabPages.Add(tabReports);
+            tabControl1.TabPages.Add(tabDailyReports);
         }
 
 		private void RemoveAllContent()
@@ -227,7 +229,7 @@ namespace SeldaNex
 
         public void setUser(string user, string prefix)
         {
-            g_Username = "demo:user";
+            g_Username = prefix + ":" + user;
         }
 
         private void InitBWThread()
@@ -1039,6 +1041,7 @@ namespace SeldaNex
                     }
                     string internalurl = (string)gridCalendar.Rows[e.RowIndex].Cells["internalLink"].Value;
                     string reportName = getCalendarReportNameFromURL(ref internalurl);
+                    launchInternalCalendarReport(internalurl, reportName, rowIndex);
                 }
             }
             Cursor.Current = tmp;
@@ -1375,6 +1378,7 @@ namespace SeldaNex
             saveAlertGridColumnWidths();
             saveCalendarGridColumnWidths();
             saveReportListColumnWidths();
+            Properties.Settings.Default.Save();
             backgroundWorker1.CancelAsync();
             waitForBackgroundThread();
             backgroundWorker1.Dispose();
