@@ -193,6 +193,40 @@ public class SeldaNexTests
     }
 
     [Fact]
+    public void LinksInsidePanesOpenTheCalendarOrTheActionReport()
+    {
+        using (var w = new Window())
+        {
+            w.Select("tabCalendar");
+            Navigate(w, "http://research-host/page?calendar_type_id=3&europe_events");
+            Assert.Equal("Calendar", w.Get<TabControl>("tabControl1").SelectedTab.Text);
+            Assert.Equal("Europe", w.Get<ComboBox>("comboLocale1").SelectedItem);
+            Assert.Equal(new[] { "No calendar items available for this date range" }, w.Messages);
+
+            Assert.True(Navigate(w, "http://research-host/ShowReport.aspx/?z=actionreport"));
+            Assert.Equal("Daily Outlook", w.Get<TabControl>("tabControl1").SelectedTab.Text);
+            Assert.Equal("Report", w.Get<TabControl>("tabControl2").SelectedTab.Text);
+        }
+    }
+
+    static bool Navigate(Window w, string url)
+    {
+        var e = new WebBrowserNavigatingEventArgs(new Uri(url), "");
+        typeof(WebView).GetMethod("webMessageBullets_Navigating", Private).Invoke(w.View, new object[] { w.Get<WebBrowser>("webMessageBullets"), e });
+        return e.Cancel;
+    }
+
+    [Fact]
+    public void TheCopyrightPictureShowsTheCopyright()
+    {
+        using (var w = new Window())
+        {
+            typeof(WebView).GetMethod("pictureBox2_Click", Private).Invoke(w.View, new object[] { null, EventArgs.Empty });
+            Assert.StartsWith("Copyright ©", Assert.Single(w.Messages));
+        }
+    }
+
+    [Fact]
     public void ColumnWidthsAreKeptAcrossRuns()
     {
         int width = new Random().Next(150, 350);
