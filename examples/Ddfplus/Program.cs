@@ -11,6 +11,8 @@ namespace DdfplusExample
     /// </summary>
     static class Program
     {
+        static string log = Path.Combine(Path.GetTempPath(), "ddfpluscom-example.log");
+
         static void Main(string[] args)
         {
             string host = args.Length > 0 ? args[0] : "localhost:7500";
@@ -45,17 +47,29 @@ namespace DdfplusExample
 
             ITickData ticks;
             client.requestTicks(user, password, "IBM", day, day.AddDays(1), out ticks);
-            Console.WriteLine("ticks of " + ticks.m_symbol + ": " + ticks.m_numberOfTicks);
-            bool valid;
-            for (Tick t = ticks.nextTick(out valid); valid; t = ticks.nextTick(out valid))
+            if (ticks == null)
             {
-                Console.WriteLine("  {0:yyyy-MM-dd HH:mm:ss} {1} x {2}", t.m_timeStamp, t.m_price, t.m_size);
+                Console.WriteLine("no ticks came back; see " + log);
+            }
+            else
+            {
+                Console.WriteLine("ticks of " + ticks.m_symbol + ": " + ticks.m_numberOfTicks);
+                bool valid;
+                for (Tick t = ticks.nextTick(out valid); valid; t = ticks.nextTick(out valid))
+                {
+                    Console.WriteLine("  {0:yyyy-MM-dd HH:mm:ss} {1} x {2}", t.m_timeStamp, t.m_price, t.m_size);
+                }
             }
             client.ReleaseCom();
         }
 
         static void PrintBars(IBarData bars)
         {
+            if (bars == null)
+            {
+                Console.WriteLine("no bars came back; see " + log);
+                return;
+            }
             Console.WriteLine("bars of " + bars.m_symbol + ": " + bars.m_numberOfBars);
             bool valid;
             for (Bar b = bars.nextBar(out valid); valid; b = bars.nextBar(out valid))
