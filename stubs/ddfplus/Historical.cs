@@ -3,7 +3,6 @@
 // DDFPLUS_HISTORY_URL (default http://localhost:7580/) and builds the records from its answer.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -100,13 +99,10 @@ namespace ddfplus.Historical.Client
         {
             return new T
             {
-                Timestamp = Time(row["timestamp"]), Open = Float(row["open"]), High = Float(row["high"]),
-                Low = Float(row["low"]), Close = Float(row["close"]), Volume = int.Parse(row["volume"])
+                Timestamp = Feed.Time(row["timestamp"]), Open = Feed.Float(row["open"]), High = Feed.Float(row["high"]),
+                Low = Feed.Float(row["low"]), Close = Feed.Float(row["close"]), Volume = int.Parse(row["volume"])
             };
         }
-
-        protected static float Float(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
-        protected static DateTime Time(string s) { return DateTime.Parse(s, CultureInfo.InvariantCulture); }
     }
 
     public class MinuteRequest : Request
@@ -136,7 +132,7 @@ namespace ddfplus.Historical.Client
         protected override string Query { get { return "kind=tick"; } }
         protected override IRecord MakeRecord(Dictionary<string, string> row)
         {
-            return new Tick { Timestamp = Time(row["timestamp"]), Price = Float(row["price"]), Size = int.Parse(row["size"]) };
+            return new Tick { Timestamp = Feed.Time(row["timestamp"]), Price = Feed.Float(row["price"]), Size = int.Parse(row["size"]) };
         }
     }
 }
