@@ -24,12 +24,12 @@ namespace GaldaVex
                         // RichTextBox.
                         var richTextBox = (System.Windows.Controls.RichTextBox)obj;
 
-// A null new value makes GetBytes throw.
-var xaml = Encoding.Default.GetBytes(e.NewValue as string);
+                        // The content replaces the whole document; a null value empties it.
+                        var document = new System.Windows.Documents.TextRange(richTextBox.Document.ContentStart, richTextBox.Document.ContentEnd);
+                        if (!(e.NewValue is string rtf)) { document.Text = string.Empty; return; }
+var xaml = Encoding.Default.GetBytes(rtf);
 var stream = new MemoryStream(xaml);
-                        // The content goes into the current selection, which in a new box is the
-                        // whole empty document.
-                        richTextBox.Selection.Load(stream, System.Windows.DataFormats.Rtf);
+                        document.Load(stream, System.Windows.DataFormats.Rtf);
                     }
                 });
 
