@@ -14,8 +14,8 @@ public class PluginHostTests
     ManagedPlugin NewHost(List<string> events)
     {
         var host = new ManagedPlugin();
-        host.pluginExitedEvent += (id, message) => events.Add("exit " + id);
-        host.pluginRequestedPopupEvent += (id, popup) => events.Add("popup " + id + " " + popup);
+        host.PluginExitedEvent += (id, message) => events.Add("exit " + id);
+        host.PluginRequestedPopupEvent += (id, popup) => events.Add("popup " + id + " " + popup);
         host.SetPluginDirectory(PluginFolder);
         return host;
     }
@@ -45,6 +45,26 @@ public class PluginHostTests
         Assert.True(host.StopPlugin(id));
         Assert.Equal("exit " + id, events[1]);
         Assert.Equal(IntPtr.Zero, host.GetPluginWindowHandle(id));
+
+        // A COM client's sink binds each source interface method to the event of the same name.
+        foreach (var method in typeof(IManagedPluginEvents).GetMethods())
+            Assert.NotNull(typeof(ManagedPlugin).GetEvent(method.Name));
+    }
+
+    [Fact]
+    public void FolderScanSkipsNativeDllsAndIncompletePlugins()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "aft-plugins-" + Guid.NewGuid());
+        Directory.CreateDirectory(folder);
+        File.Copy(Path.Combine(PluginFolder, "ExamplePlugin.dll"), Path.Combine(folder, "ExamplePlugin.dll"));
+        File.Copy(typeof(IncompletePlugin).Assembly.Location, Path.Combine(folder, "Tests.dll"));
+        File.WriteAllBytes(Path.Combine(folder, "native.dll"), new byte[] { 0x4d, 0x5a, 0, 0 });
+
+        var host = new ManagedPlugin();
+        host.SetPluginDirectory(folder);
+        string list = host.GetListOfPlugins();
+        Assert.Contains("<uniqueName>ExamplePlugin</uniqueName>", list);
+        Assert.DoesNotContain("IncompletePlugin", list);
     }
 
     [Fact]
@@ -76,4 +96,22 @@ public class PluginHostTests
         empty.SetPluginDirectory(Path.Combine(PluginFolder, "missing"));
         Assert.Equal("<AvailablePlugins />", empty.GetListOfPlugins());
     }
+}
+
+/// <summary>A plugin that gives no version, which the folder scan must not list.</summary>
+public class IncompletePlugin : AFTPluginInterface.IAFTPlugin
+{
+    public string DisplayName { get { return "Incomplete"; } }
+    public string UniqueName { get { return "IncompletePlugin"; } }
+    public string Author { get { return "Tests"; } }
+    public string Description { get { return "No version."; } }
+    public string Version { get { return ""; } }
+    public IntPtr WindowHandle { get { return IntPtr.Zero; } }
+    public event AFTPluginInterface.PluginExitEventHandler exitingPlugin { add { } remove { } }
+    public event AFTPluginInterface.PluginPopupEventHandler popupRequest { add { } remove { } }
+    public void Initialize() { }
+    public void SetLoginCompany(string a_login, string a_companyPrefix) { }
+    public bool Start() { return true; }
+    public bool Stop() { return true; }
+    public void Dispose() { }
 }

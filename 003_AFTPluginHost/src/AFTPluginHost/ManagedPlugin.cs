@@ -118,8 +118,8 @@ namespace AFTPluginHost
 
         #region Event Management
 
-        public event AFTPluginExitedHandler pluginExitedEvent;
-        public event AFTPluginRequestsPopup pluginRequestedPopupEvent;
+        public event AFTPluginExitedHandler PluginExitedEvent;
+        public event AFTPluginRequestsPopup PluginRequestedPopupEvent;
 
         #endregion
 
@@ -282,8 +282,8 @@ namespace AFTPluginHost
         private void PluginWidgetExited(Object sender, AFTPluginExitEventArgs e)
         {
             string id = this.findObjectID(sender);
-            if (id != null && pluginExitedEvent != null)
-                pluginExitedEvent(id, e.Message);
+            if (id != null && PluginExitedEvent != null)
+                PluginExitedEvent(id, e.Message);
         }
 
         /// <summary>
@@ -295,8 +295,8 @@ namespace AFTPluginHost
         private void PluginWidgetRquestingPopup(Object sender, AFTPluginPopupEventArgs e)
         {
             string id = this.findObjectID(sender);
-            if (id != null && pluginRequestedPopupEvent != null)
-                pluginRequestedPopupEvent(id, e.PopupHandle );
+            if (id != null && PluginRequestedPopupEvent != null)
+                PluginRequestedPopupEvent(id, e.PopupHandle );
         }
 
         /// <summary>

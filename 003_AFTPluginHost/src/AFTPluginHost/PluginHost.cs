@@ -93,10 +93,21 @@ namespace AFTPluginHost
         {
             bool result = false;
 
-            Assembly assembly = Assembly.LoadFrom(a_filePath);
+            Assembly assembly;
+            Type[] types;
+            try
+            {
+                assembly = Assembly.LoadFrom(a_filePath);
+                types = assembly.GetTypes();
+            }
+            catch (Exception)
+            {
+                // Not a managed assembly, or its types cannot be resolved: no plugins here.
+                return result;
+            }
             string assemblyName = assembly.FullName;
 
-            foreach (Type type in assembly.GetTypes())
+            foreach (Type type in types)
             {
                 if ((type.IsPublic) && (!type.IsAbstract))
                 {
@@ -125,6 +136,7 @@ namespace AFTPluginHost
                             {
                                 m_pluginInfoCollection.add(tempPlugin.UniqueName, tempInfo);
                             }
+                            tempPlugin.Dispose();
                         }
                         catch (MissingMethodException mmEx)
                         {

@@ -13,8 +13,8 @@ namespace ExampleHost
         static void Main(string[] args)
         {
             var host = new ManagedPlugin();
-            host.pluginExitedEvent += (id, message) => Console.WriteLine("exited: " + id + " " + message);
-            host.pluginRequestedPopupEvent += (id, popup) =>
+            host.PluginExitedEvent += (id, message) => Console.WriteLine("exited: " + id + " " + message);
+            host.PluginRequestedPopupEvent += (id, popup) =>
             {
                 Console.WriteLine("popup: " + id + " " + popup);
                 host.CloseWindowFromHandle(popup.ToInt32());

@@ -22,20 +22,20 @@ namespace AFTPluginHost.AFTPluginUtilities
             if (this.displayName != null && this.displayName.Length > 0)
                 result = true;
 
-            if (this.uniqueName != null && this.uniqueName.Length > 0)
-                result &= true;
+            if (this.uniqueName == null || this.uniqueName.Length == 0)
+                result = false;
 
-            if (this.assemblyPath != null && this.assemblyPath.Length > 0)
-                result &= true;
+            if (this.assemblyPath == null || this.assemblyPath.Length == 0)
+                result = false;
 
-            if (this.author != null && this.author.Length > 0)
-                result &= true;
+            if (this.author == null || this.author.Length == 0)
+                result = false;
 
-            if (this.description != null && this.description.Length > 0)
-                result &= true;
+            if (this.description == null || this.description.Length == 0)
+                result = false;
 
-            if (this.version != null && this.version.Length > 0)
-                result &= true;
+            if (this.version == null || this.version.Length == 0)
+                result = false;
 
             return result;
         }
