@@ -76,6 +76,24 @@ public class DdfplusTests
         Assert.Contains("[RESPONSE] Message received from the API: Feed session open.", log);
     }
 
+    [Fact]
+    public void EventsWithNoSubscriberAreSkipped()
+    {
+        Directory.CreateDirectory(logDir);
+        var client = new Client { LogFilePath = logDir, LogFileName = "client.log" };
+        client.CreateConnection(User, Password, "localhost:7500");
+        client.Symbols = "IBM,ESZ6";
+        Thread.Sleep(2500);
+        client.RemoveConnection();
+        client.CreateConnection(User, "wrong-password", "localhost:7500");
+        client.Symbols = "IBM";
+        Thread.Sleep(1000);
+        client.RemoveConnection();
+
+        Assert.Contains("[RESPONSE] Error received from the API: ", Log());
+        Assert.DoesNotContain("[EXCEPTION]", Log());
+    }
+
     [Theory]
     [InlineData("wrong-password", "localhost:7500", "error ServerLockout")]
     [InlineData(Password, "localhost:1", "error ConnectionFailure")]
@@ -162,5 +180,10 @@ public class DdfplusTests
         client.requestIntraDayBars(User, "wrong-password", "IBM", Day, Day.AddDays(1), 5, out bars);
         Assert.Null(bars);
         Assert.Contains("[EXCEPTION] Exception occurred while executing intraday request for: IBM", Log());
+
+        // Holders that never got a list are collected quietly.
+        new Action(() => { new BarData(true); new TickData(); })();
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
     }
 }

@@ -69,13 +69,9 @@ namespace ddfpluscom
             m_intraDayBar = a_intraDayBar;
         }
 
-        /// <summary>
-        /// Throws during finalization if setBarList was never called, because the list is still
-        /// null.
-        /// </summary>
         ~BarData()
         {
-            m_barList.Clear();
+            m_barList?.Clear();
         }
 
         public void setBarList(ref List<Historical.IRecord> a_barList)
@@ -169,7 +165,7 @@ namespace ddfpluscom
 
         ~TickData()
         {
-            m_tickList.Clear();
+            m_tickList?.Clear();
         }
 
         public void setTickList(ref List<Historical.IRecord> a_tickList)

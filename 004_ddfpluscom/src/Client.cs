@@ -148,14 +148,15 @@ namespace ddfpluscom
             bookQuoteQueue = new Queue<NewBookQuote>();
             timeStampQueue = new Queue<DateTime>();
 
-            // The worker starts here, before dataQueueLock exists; the feed handlers and the
-            // worker's drain both lock it, so it must be set before either can run.
-            workerThread = new Thread(new ThreadStart(this.ThreadProc));
+            // The feed handlers and the worker's drain both lock dataQueueLock, so it is set
+            // before either can run. The worker is a background thread, so it never keeps the
+            // host process alive.
+            workerThread = new Thread(new ThreadStart(this.ThreadProc)) { IsBackground = true };
             workerLock = new Object();
+            dataQueueLock = new Object();
 
             // Start the thread
             workerThread.Start();
-            dataQueueLock = new Object();
 
         }
 
@@ -467,9 +468,7 @@ namespace ddfpluscom
                     {
                         exchangePermissionHash.Add(quote.ExchangeName, quote.ExchangeName);
                         string description = "Barchart Data Feed Information: This account does not have Real-Time quotes permission for the exchange - " + quote.ExchangeName; 
-                        // Throws if no COM client has subscribed to OnError; the exception is
-                        // caught and logged below.
-                        OnError(DdfError.Other, description);
+                        OnError?.Invoke(DdfError.Other, description);
                     }
                 }
             }
@@ -561,7 +560,7 @@ namespace ddfpluscom
                     break;
             }
             // Codes with no mapping reach the caller as DdfError.Unknown.
-            OnError(err, e.Description);
+            OnError?.Invoke(err, e.Description);
 
         }
 
@@ -577,7 +576,7 @@ namespace ddfpluscom
             String message = System.Text.Encoding.ASCII.GetString(e.Message);
 
             LogMessage("[RESPONSE] Message received from the API: " + message);
-            OnNewMessage(message);
+            OnNewMessage?.Invoke(message);
 
         }
 
@@ -604,11 +603,11 @@ namespace ddfpluscom
                 {
                     return;
                 }
-                OnNewMessage("DISCONNECTED");
+                OnNewMessage?.Invoke("DISCONNECTED");
             }
             else if (e.NewStatus == ddfplus.Net.Status.Connected)
             {
-                OnNewMessage("CONNECTED");
+                OnNewMessage?.Invoke("CONNECTED");
             }
             else if (e.NewStatus == ddfplus.Net.Status.Error)
             {
@@ -731,19 +730,19 @@ namespace ddfpluscom
                         while (newBookQuotes.Count > 0)
                         {
                             NewBookQuote bookQuote = newBookQuotes.Dequeue();
-                            OnNewBookQuote(bookQuote);
+                            OnNewBookQuote?.Invoke(bookQuote);
                         }
 
                         while (tradeQuotes.Count > 0)
                         {
                             NewQuote quote = tradeQuotes.Dequeue();
-                            OnNewQuote(quote);
+                            OnNewQuote?.Invoke(quote);
                         }
 
                         while (newTimeStamps.Count > 0)
                         {
                             DateTime timeStamp = newTimeStamps.Dequeue();
-                            OnNewTimeStamp(timeStamp);
+                            OnNewTimeStamp?.Invoke(timeStamp);
                         }
 
                     }
