@@ -153,6 +153,12 @@ public class SeldaNexTests
 
             typeof(WebView).GetMethod("gridCalendar_CellContentClick", Private).Invoke(w.View, new object[] { null, new DataGridViewCellEventArgs(9, 0) });
             Assert.Equal(new[] { "Nonfarm Payrolls" }, Application.OpenForms.OfType<BrowserView>().Select(f => f.Text));
+
+            // Lists with nothing selected filter nothing.
+            locale.SelectedIndex = -1;
+            category.SelectedIndex = -1;
+            w.Click("btnFetchCalendar");
+            Assert.Equal(3, w.Rows("gridCalendar").Count);
             Assert.Empty(w.Messages);
         }
     }

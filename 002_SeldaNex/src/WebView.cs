@@ -132,7 +132,7 @@ namespace SeldaNex
                             init |= 0x0010;
                             break;
                         default:
-                            MessageBox.Show(string.Format("Unexpected entitlement '{0}' set for user. Please report this to Administrator.", entval.Name));
+                            MessageBox.Show(string.Format("Unexpected entitlement '{0}' set for user. Please report this to Administrator.", entval.InnerText));
                             break;
                     }
                 }
@@ -468,14 +468,14 @@ namespace SeldaNex
                 alertGrid.Rows.Clear();
                 // Populate the list boxes
                 var alertList = alerts.SelectNodes("Alert");
-                string content = string.Empty;
-                string cleantext = string.Empty;
-                DateTime timeDate = System.DateTime.Today;
-                string timeStamp = null;
                 if (alertList.Count > 0)
                 {
                     foreach (XmlNode alert in alertList)
                     {
+                        string content = string.Empty;
+                        string cleantext = string.Empty;
+                        DateTime timeDate = System.DateTime.Today;
+                        string timeStamp = null;
                         Console.Write(alert.InnerXml);
                         Console.Write("\n");
 						foreach (XmlNode child in alert.ChildNodes)
@@ -572,7 +572,7 @@ namespace SeldaNex
                     if (null != webMessageReport.Url)
                     {
                         webMessageBullets.Url = null;
-                        webMessageBullets.Url = null;
+                        webMessageAlerts.Url = null;
                         webMessageFixedOvernight.Url = null;
                         webMessageFxOvernight.Url = null;
                         webMessageOpeningAction.Url = null;
@@ -655,8 +655,8 @@ namespace SeldaNex
 			saveCalendarGridColumnWidths();
 			DateTime fromDateTime = dateCalendarFrom.Value;
             DateTime toDateTime = dateCalendarTo.Value;
-            string strLocale = comboLocale1.SelectedItem.ToString();
-            string strCategory = comboCategory.SelectedItem.ToString();
+            string strLocale = Convert.ToString(comboLocale1.SelectedItem);
+            string strCategory = Convert.ToString(comboCategory.SelectedItem);
             if ("All" == strLocale)
             {
                 strLocale = string.Empty;
@@ -805,14 +805,14 @@ namespace SeldaNex
                 changeProgressInformation("Fetching report list...", 60);
                 var reportList = reports.SelectNodes("Report");
                 // Populate the list boxes
-                string title = string.Empty;
-                string abstractText = string.Empty;
-                string reportID = string.Empty;
-                DateTime timeDate = System.DateTime.Today;
                 if (reportList.Count > 0)
                 {
                     foreach (XmlNode report in reportList)
                     {
+                        string title = string.Empty;
+                        string abstractText = string.Empty;
+                        string reportID = string.Empty;
+                        DateTime timeDate = System.DateTime.Today;
                         foreach (XmlNode child in report.ChildNodes)
                         {
                             if (child.NodeType == XmlNodeType.Element)
@@ -855,7 +855,7 @@ namespace SeldaNex
                 {
                     MessageBox.Show("No reports found within this date range");
                 }
-                alertGrid.Refresh();
+                gridReportList.Refresh();
             }
             catch (System.Exception r)
             {
