@@ -108,7 +108,7 @@ namespace SeldaNex
         
         private void EnableUIElements(XmlNode entXML)
         {
-            ulong init = 0;
+            entitlementBits init = 0;
             try
             {
                 XmlNodeList entlist = entXML.SelectNodes("Entitlement");
@@ -117,19 +117,19 @@ namespace SeldaNex
                     switch (entval.InnerText.ToUpper())
                     {
                         case "FULL":
-                            init |= 1;
+                            init |= entitlementBits.ENT_FULL;
                             break;
                         case "FOREX":
-                            init |= 2;
+                            init |= entitlementBits.ENT_FOREX;
                             break;
                         case "US FIXED INCOME":
-                            init |= 4;
+                            init |= entitlementBits.ENT_USFIXED;
                             break;
                         case "EUROPE FIXED INCOME":
-                            init |= 8;
+                            init |= entitlementBits.ENT_EURFIXED;
                             break;
                         case "GLOBAL FIXED INCOME":
-                            init |= 0x0010;
+                            init |= entitlementBits.ENT_GLOBALFIXED;
                             break;
                         default:
                             MessageBox.Show(string.Format("Unexpected entitlement '{0}' set for user. Please report this to Administrator.", entval.InnerText));
@@ -142,13 +142,13 @@ namespace SeldaNex
             {
                 RemoveTeaserContent();
                 AddUnconditionalContent();
-                if (0 == (init & 1))
+                if (0 == (init & entitlementBits.ENT_FULL))
                 {
-                    if (0 == (init & 2))
+                    if (0 == (init & entitlementBits.ENT_FOREX))
                     {
                         tabControl2.TabPages.Remove(tabMessageFxOvernight);
                     }
-                    if (0 == (init & (4|8|0x10)))
+                    if (0 == (init & (entitlementBits.ENT_USFIXED | entitlementBits.ENT_EURFIXED | entitlementBits.ENT_GLOBALFIXED)))
                     {
                         tabControl2.TabPages.Remove(tabMessageFixedOvernight);
                     }
