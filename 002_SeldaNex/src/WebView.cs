@@ -892,11 +892,10 @@ namespace SeldaNex
                         string content = basettt.InnerText;
                         string newtt = service.makeHTMLForReport(content, "Unknown");
                         // Open a new browser window
-                        BrowserView newTab = new BrowserView();
-                        BrowserView brow = (BrowserView)newTab;
+                        BrowserView brow = new BrowserView();
                         brow.setEntitlements(g_entitlements);
-                        newTab.Show();
-                        newTab.Text = gridReportList.CurrentRow.Cells[0].Value?.ToString() + "  " + when.ToLongDateString();
+                        brow.Show();
+                        brow.Text = gridReportList.CurrentRow.Cells[0].Value?.ToString() + "  " + when.ToLongDateString();
                         brow.showHTML(newtt);
                         brow.Activate();
 					changeProgressInformation("Fetching full report...", 100);
@@ -954,12 +953,11 @@ namespace SeldaNex
         }
         private void launchBrowserInproc(string pageTitle, string url)
         {
-            BrowserView newTab = new BrowserView();
-            BrowserView brow = (BrowserView)newTab;
+            BrowserView brow = new BrowserView();
             brow.hidepoweredByAEImage();
             brow.setEntitlements(g_entitlements);
-            newTab.Show();
-            newTab.Text = pageTitle;
+            brow.Show();
+            brow.Text = pageTitle;
             brow.showURL(url);
             brow.Activate();
         }
@@ -1005,11 +1003,10 @@ namespace SeldaNex
                     string content = basett.InnerText;
                     report = service.makeHTMLForReport(content, repName);
                     // Open a new browser window
-                    BrowserView newTab = new BrowserView();
-                    BrowserView brow = (BrowserView)newTab;
+                    BrowserView brow = new BrowserView();
                     brow.setEntitlements(g_entitlements);
-                    newTab.Show();
-                    newTab.Text = (string)gridCalendar.Rows[rowIndex].Cells["Event"].Value;
+                    brow.Show();
+                    brow.Text = (string)gridCalendar.Rows[rowIndex].Cells["Event"].Value;
                     brow.showHTML(report);
                     brow.Activate();
                 }
@@ -1106,13 +1103,12 @@ namespace SeldaNex
                             }
                         }
                     }
-                    if (null == WebView.g_brow || (null != WebView.g_frm && WebView.g_frm.IsDisposed))
+                    if (null == WebView.g_brow || WebView.g_brow.IsDisposed)
                     {
-                        WebView.g_frm = new BrowserView();
-                        WebView.g_brow = (BrowserView)WebView.g_frm;
+                        WebView.g_brow = new BrowserView();
                         WebView.g_brow.setEntitlements(g_entitlements);
                     }
-                    WebView.g_frm.Show();
+                    WebView.g_brow.Show();
                     WebView.g_brow.showURL(url);
                     g_brow.Activate();
                     e.Cancel = true;
@@ -1121,20 +1117,18 @@ namespace SeldaNex
             }
             else if (null != aWebbrowser.Url && "about:blank" == aWebbrowser.Url.AbsoluteUri && "about:blank" != e.Url.ToString())
             {
-                if (null == WebView.g_brow || (null != WebView.g_frm && WebView.g_frm.IsDisposed))
+                if (null == WebView.g_brow || WebView.g_brow.IsDisposed)
                 {
-                    WebView.g_frm = new BrowserView();
-                    WebView.g_brow = (BrowserView)WebView.g_frm;
+                    WebView.g_brow = new BrowserView();
                     WebView.g_brow.setEntitlements(g_entitlements);
                 }
-                WebView.g_frm.Show();
+                WebView.g_brow.Show();
                 WebView.g_brow.showURL(url);
                 g_brow.Activate();
                 e.Cancel = true;
             }            
         }
         private static BrowserView g_brow = null;
-        private static System.Windows.Forms.Form g_frm = null;
         private void webAlert_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
             navigateToURL(sender, e);
