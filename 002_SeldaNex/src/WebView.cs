@@ -536,7 +536,6 @@ namespace SeldaNex
             {
                 return;
             }
-            int currentIndex = alertGrid.CurrentRow.Index;
             try
             {
                 if (null != webAlert.Url)
@@ -680,7 +679,6 @@ namespace SeldaNex
 					foreach (XmlNode indicator in calList)
                     {
                         DateTime timestamp = System.DateTime.Today;
-                        DateTime today = System.DateTime.Today;
 
 						string locale = string.Empty;
                         string name = string.Empty;
@@ -752,8 +750,7 @@ namespace SeldaNex
 								evt.Message.ToString();
 							}
 						}
-                        DateTime eventGMT = timestamp;
-                        DateTime eventLCL = OrionTime.ToDisplayTime(eventGMT);
+                        DateTime eventLCL = OrionTime.ToDisplayTime(timestamp);
                         gridCalendar.Rows.Add(eventLCL.ToString("dd-MMM-yyyy"), eventLCL.ToString("HH:mm"), locale, name, period, forecastvalue, medianvalue, lastvalue, aevalue, linklabel, sourcelink, internallink);
                         linklabel = string.Empty;
 						changeProgressInformation("Fetching calendar items...", 100);
@@ -878,7 +875,6 @@ namespace SeldaNex
             {
                 if (gridReportList.CurrentRow != null)
                 {
-                    var currentIndex = gridReportList.CurrentRow.Index;
                     changeProgressInformation("Fetching full report...", 20);
 
                     ARCwebserver.ARCService service = new SeldaNex.ARCwebserver.ARCService();
@@ -886,17 +882,17 @@ namespace SeldaNex
                     DateTime when = System.DateTime.Parse(gridReportList.CurrentRow.Cells[0].Value.ToString());
                     var report = service.getActionReportByreportIDAndDate(g_entitlements, reportID, when);
                     changeProgressInformation("Fetching full report...", 50);
-                    var basettt = report.SelectSingleNode("Content");
-                    if (null != basettt)
+                    var contentNode = report.SelectSingleNode("Content");
+                    if (null != contentNode)
                     {
-                        string content = basettt.InnerText;
-                        string newtt = service.makeHTMLForReport(content, "Unknown");
+                        string content = contentNode.InnerText;
+                        string html = service.makeHTMLForReport(content, "Unknown");
                         // Open a new browser window
                         BrowserView brow = new BrowserView();
                         brow.setEntitlements(g_entitlements);
                         brow.Show();
                         brow.Text = gridReportList.CurrentRow.Cells[0].Value?.ToString() + "  " + when.ToLongDateString();
-                        brow.showHTML(newtt);
+                        brow.showHTML(html);
                         brow.Activate();
 					changeProgressInformation("Fetching full report...", 100);
 				} 
@@ -922,7 +918,6 @@ namespace SeldaNex
             }
             Cursor tmp = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;
-            int curIndex = gridReportList.CurrentRow.Index;
             try
             {
                 webReports.DocumentText = "";
@@ -997,10 +992,10 @@ namespace SeldaNex
             {
                 ARCwebserver.ARCService service = new SeldaNex.ARCwebserver.ARCService();
                 var reports = service.getActionReportByreportNameIDAndDate(g_entitlements, repName, System.DateTime.Today);
-                var basett = reports.SelectSingleNode("Content");
-                if (null != basett)
+                var contentNode = reports.SelectSingleNode("Content");
+                if (null != contentNode)
                 {
-                    string content = basett.InnerText;
+                    string content = contentNode.InnerText;
                     report = service.makeHTMLForReport(content, repName);
                     // Open a new browser window
                     BrowserView brow = new BrowserView();
@@ -1054,17 +1049,14 @@ namespace SeldaNex
                 tabControl1.SelectedTab = tabCalendar;
                 if (url.Contains("europe_"))
                 {
-                    int d = comboLocale1.Items.IndexOf("Europe");
                     comboLocale1.SelectedIndex = comboLocale1.Items.IndexOf("Europe");
                 }
                 else if (url.Contains("asia_"))
                 {
-                    int a = comboLocale1.Items.IndexOf("Asia");
                     comboLocale1.SelectedIndex = comboLocale1.Items.IndexOf("Asia");
                 }
                 else if (url.Contains("us_") || url.Contains("canada_"))
                 {
-                    int d = comboLocale1.Items.IndexOf("North America");
                     comboLocale1.SelectedIndex = comboLocale1.Items.IndexOf("North America");
                 }
                 dateCalendarFrom.Value = System.DateTime.Today;
@@ -1173,7 +1165,7 @@ namespace SeldaNex
         {
             navigateToURL(sender, e);
         }
-        #region pseudo
+        #region new window requests
 
         private void webDailyReports_NewWindow(object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -1398,8 +1390,8 @@ namespace SeldaNex
                 for (int i = 0; i < details.Count; i++)
                 {
                     var columnValue = details[i].Split(',');
-                    alertGrid.Columns[i].DisplayIndex = (short)Convert.ToInt16(columnValue[0]);
-                    alertGrid.Columns[i].Width = (short)Convert.ToInt16(columnValue[1]);
+                    alertGrid.Columns[i].DisplayIndex = Convert.ToInt16(columnValue[0]);
+                    alertGrid.Columns[i].Width = Convert.ToInt16(columnValue[1]);
                 }
             }
             catch (NullReferenceException) { }
@@ -1421,8 +1413,8 @@ namespace SeldaNex
                 for (int i = 0; i < details.Count; i++)
                 {
                     var columnValue = details[i].Split(',');
-                    gridCalendar.Columns[i].DisplayIndex = (short)Convert.ToInt16(columnValue[0]);
-                    gridCalendar.Columns[i].Width = (short)Convert.ToInt16(columnValue[1]);
+                    gridCalendar.Columns[i].DisplayIndex = Convert.ToInt16(columnValue[0]);
+                    gridCalendar.Columns[i].Width = Convert.ToInt16(columnValue[1]);
                 }
             }
             catch (NullReferenceException) { }
@@ -1445,8 +1437,8 @@ namespace SeldaNex
                 for (int i = 0; i < details.Count; i++)
                 {
                     var columnValue = details[i].Split(',');
-                    gridReportList.Columns[i].DisplayIndex=(short)Convert.ToInt16(columnValue[0]);
-                    gridReportList.Columns[i].Width = (short)Convert.ToInt16(columnValue[1]);
+                    gridReportList.Columns[i].DisplayIndex=Convert.ToInt16(columnValue[0]);
+                    gridReportList.Columns[i].Width = Convert.ToInt16(columnValue[1]);
                 }
             }
             catch (NullReferenceException) { }
