@@ -178,7 +178,7 @@ namespace AFTPluginHost
                 plugin.Initialize();
 
                 plugin.exitingPlugin += new PluginExitEventHandler(PluginWidgetExited);
-                plugin.popupRequest += new PluginPopupEventHandler(PluginWidgetRquestingPopup);
+                plugin.popupRequest += new PluginPopupEventHandler(PluginWidgetRequestingPopup);
 
                 m_pluginDict.Add(result, plugin);
             }
@@ -292,7 +292,7 @@ namespace AFTPluginHost
         /// </summary>
         /// <param name="sender">What object fired the event.</param>
         /// <param name="e">A pair of plugin event arguments holding the popup window handle.</param>
-        private void PluginWidgetRquestingPopup(Object sender, AFTPluginPopupEventArgs e)
+        private void PluginWidgetRequestingPopup(Object sender, AFTPluginPopupEventArgs e)
         {
             string id = this.findObjectID(sender);
             if (id != null && PluginRequestedPopupEvent != null)

@@ -105,8 +105,6 @@ namespace AFTPluginHost
                 // Not a managed assembly, or its types cannot be resolved: no plugins here.
                 return result;
             }
-            string assemblyName = assembly.FullName;
-
             foreach (Type type in types)
             {
                 if ((type.IsPublic) && (!type.IsAbstract))
@@ -174,8 +172,6 @@ namespace AFTPluginHost
             // Try finding the plugin in the assembly, that construct the object.
             try
             {
-                AFTPluginInfo tempInfo = new AFTPluginInfo();
-
                 plugin = pluginAssembly.CreateInstance(a_info.qualifiedName) as IAFTPlugin;
             }
             catch (Exception ex)

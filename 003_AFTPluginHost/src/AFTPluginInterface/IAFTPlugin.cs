@@ -44,7 +44,7 @@ namespace AFTPluginInterface
         }
 
         /// <summary>
-        /// Retrive the author of the plugin.
+        /// Retrieve the author of the plugin.
         /// </summary>
         string Author
         {

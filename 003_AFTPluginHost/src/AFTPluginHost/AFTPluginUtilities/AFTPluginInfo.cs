@@ -42,7 +42,7 @@ namespace AFTPluginHost.AFTPluginUtilities
 
         /// <summary>
         /// Consolidate all available members in this class into a
-        /// single string separated by deliniters.
+        /// single string separated by delimiters.
         /// </summary>
         /// <returns></returns>
         public string consolidateToString()
@@ -99,7 +99,7 @@ namespace AFTPluginHost.AFTPluginUtilities
             tempElement.AppendChild(xmlMemberValue);
             xmlRootPluginElement.AppendChild(tempElement);
 
-            return (XmlNode)xmlDoc.FirstChild;
+            return xmlDoc.FirstChild;
         }
 
         public string displayName { get { return m_pluginDisplayName; } set { m_pluginDisplayName = value; } } 
