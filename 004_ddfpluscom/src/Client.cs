@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 
 using System.IO;
-using System.Threading;
 using System.Text;
 
 using ddfplus;
@@ -27,12 +26,6 @@ namespace ddfpluscom
         /// Live feed client; null until CreateConnection runs and again after RemoveConnection.
         /// </summary>
         private ddfplus.Client _client;
-
-        /// <summary>
-        /// Declare required variables here.
-        /// </summary>
-        
-
 
        private string logFilePath;
        private string logFileName;
@@ -633,14 +626,14 @@ namespace ddfpluscom
                     {
 
                         // An empty message writes an empty line with no timestamp.
-                        string z = "";
+                        string line = "";
 
                         if (a_messageString.Length > 0)
                         {
-                            z = String.Format("{0:G}: {1}.", System.DateTime.Now, a_messageString);
+                            line = String.Format("{0:G}: {1}.", System.DateTime.Now, a_messageString);
                         }
 
-                        tw.WriteLine(z);
+                        tw.WriteLine(line);
                     }
                 }
                 else
@@ -649,14 +642,14 @@ namespace ddfpluscom
                     // if it is not deleted.
                     using (TextWriter tw = TextWriter.Synchronized(File.AppendText(logFilePath + logFileName)))
                     {
-                        string z = "";
+                        string line = "";
 
                         if (a_messageString.Length > 0)
                         {
-                            z = String.Format("{0:G}: {1}.", System.DateTime.Now, a_messageString);
+                            line = String.Format("{0:G}: {1}.", System.DateTime.Now, a_messageString);
                         }
 
-                        tw.WriteLine(z);
+                        tw.WriteLine(line);
                     }
 
                 }
