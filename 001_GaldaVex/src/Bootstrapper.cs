@@ -76,8 +76,6 @@ namespace GaldaVex
             var eulaViewModel = new EulaViewModel();
 
             var eulaDoc = System.IO.File.ReadAllText("UserAgreement.rtf");
-            MemoryStream eulaStream = new MemoryStream(Encoding.Default.GetBytes(eulaDoc));
-            
             eulaViewModel.DocumentXaml = eulaDoc;
             return wm.ShowDialog(eulaViewModel);
         }

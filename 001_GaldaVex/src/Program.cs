@@ -100,10 +100,10 @@ namespace GaldaVex
             if ((result == null) || !result.squirrelEvent)
             {
                 var squirrelID = ConfigurationManager.AppSettings["squirrelID"];
-                var squrrielAppDir = UpdateManager.GetLocalAppDataDirectory();
+                var squirrelAppDir = UpdateManager.GetLocalAppDataDirectory();
                 // The acceptance marker lives at <local app data>\<squirrelID>\eula-accepted; the
                 // target starts only if checkEula returns true.
-                if (checkEula(squrrielAppDir + "\\" + squirrelID)) Process.Start(processName);
+                if (checkEula(squirrelAppDir + "\\" + squirrelID)) Process.Start(processName);
             }
 
             System.Windows.Application.Current.Shutdown();

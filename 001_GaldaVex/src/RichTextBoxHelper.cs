@@ -27,8 +27,8 @@ namespace GaldaVex
                         // The content replaces the whole document; a null value empties it.
                         var document = new System.Windows.Documents.TextRange(richTextBox.Document.ContentStart, richTextBox.Document.ContentEnd);
                         if (!(e.NewValue is string rtf)) { document.Text = string.Empty; return; }
-var xaml = Encoding.Default.GetBytes(rtf);
-var stream = new MemoryStream(xaml);
+var rtfBytes = Encoding.Default.GetBytes(rtf);
+var stream = new MemoryStream(rtfBytes);
                         document.Load(stream, System.Windows.DataFormats.Rtf);
                     }
                 });
