@@ -199,7 +199,7 @@ public class SeldaNexTests
     }
 
     [Fact]
-    public void LinksInsidePanesOpenTheCalendarOrTheActionReport()
+    public void LinksInsidePanesOpenTheCalendarTheActionReportOrOneResearchWindow()
     {
         using (var w = new Window())
         {
@@ -212,6 +212,10 @@ public class SeldaNexTests
             Assert.True(Navigate(w, "http://research-host/ShowReport.aspx/?z=actionreport"));
             Assert.Equal("Daily Outlook", w.Get<TabControl>("tabControl1").SelectedTab.Text);
             Assert.Equal("Report", w.Get<TabControl>("tabControl2").SelectedTab.Text);
+
+            Assert.True(Navigate(w, "http://research-host/ShowFront.aspx"));
+            Assert.True(Navigate(w, "http://research-host/ShowFront.aspx?page=2"));
+            Assert.Single(Application.OpenForms.OfType<BrowserView>());
         }
     }
 
